@@ -112,8 +112,11 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
             // unspecified branch.
             if (id.GetType() == typeof(SAML1Identity))
             {
-                // Just copy over the format since we know it is good already
+                // Copy over the format, qualifier and authentication instant since we know they
+                // are good already
                 _nameFormat = ((SAML1Identity)id).NameFormat;
+                _nameQualifier = ((SAML1Identity)id).NameQualifier;
+                _authInstant = ((SAML1Identity)id).AuthenticationInstant;
             }
             else if (id.GetType() == typeof(WindowsIdentity))
             {

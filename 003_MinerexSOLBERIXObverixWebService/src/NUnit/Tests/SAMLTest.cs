@@ -81,6 +81,20 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 			Assert.IsTrue( objNameID.OuterXml != "" );
 			Assert.IsTrue( objNameID.InnerXml != "" );
 		}
+
+		[Test]
+		public void TestNameFormatMapping()
+		{
+			XmlDocument objDom = new XmlDocument();
+			XmlElement objNameID = objDom.CreateElement( "saml", "NameIdentifier", SAML1TokenNames.NamespaceURI );
+			objNameID.SetAttribute( "Format", SAML1TokenNames.NameIdentifierFormatURIs.EmailAddress10Short );
+			SAML1Identity objIdentity = new SAML1Identity( objNameID );
+			Assert.AreEqual( SAML1TokenNames.NameIdentifierFormatURIs.EmailAddress11, objIdentity.NameFormat );
+			Assert.AreEqual( SAML1TokenNames.NameIdentifierFormatURIs.EmailAddress10, objIdentity.GetNameIdentifierXml( objDom, "0" ).GetAttribute( "Format" ) );
+			Assert.AreEqual( SAML1TokenNames.NameIdentifierFormatURIs.EmailAddress11, objIdentity.GetNameIdentifierXml( objDom, "1" ).GetAttribute( "Format" ) );
+			// "unspecified" has no SAML 1.0 form, so no Format is written
+			Assert.IsFalse( new SAML1Identity( "TestSAMLUserName", "" ).GetNameIdentifierXml( objDom, "0" ).HasAttribute( "Format" ) );
+		}
 	}
 
 

@@ -1,6 +1,9 @@
 using System;
+using System.Security.Cryptography.Xml;
+using System.Security.Principal;
 using Minerex.SOLBERIX.Obverix.WebServices.Security;
 using System.Xml;
+using Microsoft.Web.Services3.Security;
 using NUnit.Framework;
 
 namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
@@ -30,12 +33,11 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 		/// InvalidOperationException rather than return a partial assertion.
 		/// </summary>
 		[Test]
-		[ExpectedExceptionAttribute(typeof(InvalidOperationException))]
 		public void TestEmptyTokenGetXml()
 		{
 			SAML1Token saml = new SAML1Token();
 			XmlDocument doc = new XmlDocument();
-			XmlElement element = saml.GetXml(doc);
+			Assert.Throws<InvalidOperationException>(() => saml.GetXml(doc));
 		}
 
 
@@ -45,11 +47,11 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 		/// wording breaks this test.
 		/// </summary>
 		[Test]
-		[ExpectedExceptionAttribute(typeof(Microsoft.Web.Services3.Security.SecurityFault), "The security token could not be authenticated or authorized")]
 		public void TestEmptyTokenVerifyToken()
 		{
 			SAML1Token saml = new SAML1Token();
-			saml.VerifyToken();
+			SecurityFault fault = Assert.Throws<SecurityFault>(saml.VerifyToken);
+			Assert.AreEqual("The security token could not be authenticated or authorized", fault.Message);
 		}
 
 		[Test]
@@ -191,8 +193,8 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 		public void TestUserConfirmDataAttached()
 		{
 			// This sample uses the 1.0 short format "#X509SubjectName" and carries
-			// SubjectConfirmationData. The NotOnOrAfter is far in the future, so VerifyToken
-			// passes only while the current time is before it.
+			// SubjectConfirmationData. Its NotOnOrAfter, 2025-08-12, has passed, so VerifyToken
+			// refuses it as expired.
 			string xml = "<Assertion xmlns=\"urn:oasis:names:tc:SAML:1.0:assertion\" MajorVersion=\"1\" MinorVersion=\"0\" AssertionID=\"RXFIDKNMEWS\" Issuer=\"10.0.101.61\" IssueInstant=\"2005-08-12T21:08:32Z\"><Conditions xmlns=\"urn:oasis:names:tc:SAML:1.0:assertion\" NotBefore=\"2005-08-12T21:08:32Z\" NotOnOrAfter=\"2025-08-12T21:13:32Z\"/><AuthenticationStatement AuthenticationMethod=\"urn:ietf:rfc:2246\" AuthenticationInstant=\"2005-08-12T21:08:32Z\"><Subject><NameIdentifier Format=\"#X509SubjectName\">/C=US/ST=Somestate/L=Sometown/O=Sample Vendor Inc./OU=Operations/CN=Sample Vendor Inc./emailAddress=operations@vendor.example</NameIdentifier><SubjectConfirmation><ConfirmationMethod>urn:oasis:names:tc:SAML:1.0:cm:bearer</ConfirmationMethod><SubjectConfirmationData>abc123</SubjectConfirmationData></SubjectConfirmation></Subject></AuthenticationStatement></Assertion>";
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(xml);
@@ -209,14 +211,14 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 			System.Console.WriteLine(assertion.OuterXml);
 			SAML1Token saml3 = new SAML1Token(assertion);
 			Assert.IsTrue(saml3 != null);
-			saml3.VerifyToken();
+			StringAssert.Contains("has expired", Assert.Throws<SecurityFault>(saml3.VerifyToken).Message);
 			Assert.AreEqual("abc123", saml3.ConfirmationData);
 		}
 
 		[Test]
 		public void LoadExampleReactivityUnsigned()
 		{
-			// Unsigned assertion
+			// Unsigned assertion; its NotOnOrAfter, 2025-08-12, has passed
 			string xml = "<Assertion xmlns=\"urn:oasis:names:tc:SAML:1.0:assertion\" MajorVersion=\"1\" MinorVersion=\"0\" AssertionID=\"RXFIDKNMEWS\" Issuer=\"10.0.101.61\" IssueInstant=\"2005-08-12T21:08:32Z\"><Conditions xmlns=\"urn:oasis:names:tc:SAML:1.0:assertion\" NotBefore=\"2005-08-12T21:08:32Z\" NotOnOrAfter=\"2025-08-12T21:13:32Z\"/><AuthenticationStatement AuthenticationMethod=\"urn:ietf:rfc:2246\" AuthenticationInstant=\"2005-08-12T21:08:32Z\"><Subject><NameIdentifier Format=\"#X509SubjectName\">/C=US/ST=Somestate/L=Sometown/O=Sample Vendor Inc./OU=Operations/CN=Sample Vendor Inc./emailAddress=operations@vendor.example</NameIdentifier><SubjectConfirmation><ConfirmationMethod>urn:oasis:names:tc:SAML:1.0:cm:sender-vouches</ConfirmationMethod></SubjectConfirmation></Subject></AuthenticationStatement></Assertion>";
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(xml);
@@ -226,7 +228,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 			System.Console.WriteLine(assertion.OuterXml);
 			SAML1Token saml2 = new SAML1Token(assertion);
 			Assert.IsTrue(saml2 != null);
-			saml2.VerifyToken();
+			StringAssert.Contains("has expired", Assert.Throws<SecurityFault>(saml2.VerifyToken).Message);
 
 			doc = new XmlDocument();
 			assertion = saml2.GetXml(doc);
@@ -236,7 +238,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 		[Test]
 		public void LoadExampleReactivitySigned()
 		{
-			// Signed assertion
+			// Signed assertion; its NotOnOrAfter, 2025-08-12, has passed
 			string xml = "<Assertion xmlns=\"urn:oasis:names:tc:SAML:1.0:assertion\" xmlns:wsu=\"http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd\" MajorVersion=\"1\" MinorVersion=\"0\" AssertionID=\"RXFIDOUAHXNE\" Issuer=\"10.0.101.61\" IssueInstant=\"2005-08-12T21:03:15Z\"><Signature xmlns=\"http://www.w3.org/2000/09/xmldsig#\"><SignedInfo><CanonicalizationMethod Algorithm=\"http://www.w3.org/2001/10/xml-exc-c14n#\"/><SignatureMethod Algorithm=\"http://www.w3.org/2000/09/xmldsig#rsa-sha1\"/><Reference URI=\"#RXFIDOUAHXNE\"><Transforms><Transform Algorithm=\"http://www.w3.org/2000/09/xmldsig#enveloped-signature\"/><Transform Algorithm=\"http://www.w3.org/2001/10/xml-exc-c14n#\"/></Transforms><DigestMethod Algorithm=\"http://www.w3.org/2000/09/xmldsig#sha1\"/><DigestValue>/0Rv8lG7iyIhAQF+IQ+sPsIkBmA=</DigestValue></Reference><Reference URI=\"#RXFIDPUAHXNE\"><Transforms><Transform Algorithm=\"http://www.w3.org/2001/10/xml-exc-c14n#\"/></Transforms><DigestMethod Algorithm=\"http://www.w3.org/2000/09/xmldsig#sha1\"/><DigestValue>IrGGJU/taJgeCItYJ0Y2zxbT3ZI=</DigestValue></Reference></SignedInfo><SignatureValue>ODy3Cei0sJ78HXf0l9Xx1S+M+DfQ967NghAFrxcF/peFNIHN4i8Ke6osw5rEHMtqh9yJAUR4FrOKKSUm2fR828bxMMwHbpChzpisnplUqIyRAxAbr9flO8a53jkPByPUsySjHi9PwJjy2B7kd4dIXMVzUji3U37b4nJQhCMYyQI=</SignatureValue><KeyInfo><X509Data><X509Certificate>MIIENTCCA56gAwIBAgIBEDANBgkqhkiG9w0BAQQFADCBxjELMAkGA1UEBhMCVVMxFjAUBgNVBAgTDU5ldyBIYW1wc2hpcmUxEzARBgNVBAcTCk1hbmNoZXN0ZXIxHjAcBgNVBAoTFU9hayBJbnN1cmFuY2UgQ29tcGFueTEfMB0GA1UECxMWSW5mb3JtYXRpb24gVGVjaG5vbG9neTEiMCAGA1UEAxMZT2FrIENlcnRpZmljYXRlIEF1dGhvcml0eTElMCMGCSqGSIb3DQEJARYWYWRtaW5Ab2FraW5zdXJhbmNlLmNvbTAeFw0wNDAzMDUxNzM5MjFaFw0wOTAzMDQxNzM5MjFaMIGvMQswCQYDVQQGEwJVUzERMA8GA1UECBMIVmlyZ2luaWExEDAOBgNVBAcTB0hhbXB0b24xHjAcBgNVBAoTFU9hayBJbnN1cmFuY2UgQ29tcGFueTERMA8GA1UECxMIU2VjdXJpdHkxHTAbBgNVBAMTFHhtbC5vYWtpbnN1cmFuY2UuY29tMSkwJwYJKoZIhvcNAQkBFhphZG1pbkB4bWwub2FraW5zdXJhbmNlLmNvbTCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEA5dE79ncBrIGJeJi1apRpXS3VKf2t23M9BAG30qFh9CNgZYszLVq+vryfDvWtox6l3K28Cy+0leu8TjTrQFLZrY6VdGeWaeIx8ynqZzjtpiOBXGP1bnMyHSPyKGXL3EAhgFDalLa2q0st0isIWb5wsOM/Wkg8fgVBDSKYW0c2+xsCAwEAAaOCAUYwggFCMAkGA1UdEwQCMAAwHQYDVR0OBBYEFHnoewRT6uPpmKYt3Nop39e20NowMIHzBgNVHSMEgeswgeiAFEqcuxYoPcsmqFU2yf9w67vzPHSRoYHMpIHJMIHGMQswCQYDVQQGEwJVUzEWMBQGA1UECBMNTmV3IEhhbXBzaGlyZTETMBEGA1UEBxMKTWFuY2hlc3RlcjEeMBwGA1UEChMVT2FrIEluc3VyYW5jZSBDb21wYW55MR8wHQYDVQQLExZJbmZvcm1hdGlvbiBUZWNobm9sb2d5MSIwIAYDVQQDExlPYWsgQ2VydGlmaWNhdGUgQXV0aG9yaXR5MSUwIwYJKoZIhvcNAQkBFhZhZG1pbkBvYWtpbnN1cmFuY2UuY29tggEAMAsGA1UdDwQEAwIE8DATBgNVHSUEDDAKBggrBgEFBQcDATANBgkqhkiG9w0BAQQFAAOBgQAgHrRx5bKSIJcsxRj5bMouYn45inFFI1zz05j/XfFp/97aieJxwCmWrAQ2fBe2DyVW64xuuAuDg/oOyarZdIPUsSQHsu6vST3ud6i/DaH/HbWZDUL3LIjouThTlvNeC5z1EFiBX2G73OMDiGtvtn0Aw23h1X794zgAH12unuWYWQ==</X509Certificate></X509Data></KeyInfo></Signature><Conditions xmlns=\"urn:oasis:names:tc:SAML:1.0:assertion\" NotBefore=\"2005-08-12T21:03:15Z\" NotOnOrAfter=\"2025-08-12T21:08:15Z\"/><AuthenticationStatement AuthenticationMethod=\"urn:ietf:rfc:2246\" AuthenticationInstant=\"2005-08-12T21:03:15Z\"><Subject><NameIdentifier Format=\"#X509SubjectName\">/C=US/ST=Somestate/L=Sometown/O=Sample Vendor Inc./OU=Operations/CN=Sample Vendor Inc./emailAddress=operations@vendor.example</NameIdentifier><SubjectConfirmation xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\"><ConfirmationMethod>urn:oasis:names:tc:SAML:1.0:cm:holder-of-key</ConfirmationMethod><ds:KeyInfo><ds:X509Data><ds:X509Certificate>MIIENTCCA56gAwIBAgIBEDANBgkqhkiG9w0BAQQFADCBxjELMAkGA1UEBhMCVVMxFjAUBgNVBAgTDU5ldyBIYW1wc2hpcmUxEzARBgNVBAcTCk1hbmNoZXN0ZXIxHjAcBgNVBAoTFU9hayBJbnN1cmFuY2UgQ29tcGFueTEfMB0GA1UECxMWSW5mb3JtYXRpb24gVGVjaG5vbG9neTEiMCAGA1UEAxMZT2FrIENlcnRpZmljYXRlIEF1dGhvcml0eTElMCMGCSqGSIb3DQEJARYWYWRtaW5Ab2FraW5zdXJhbmNlLmNvbTAeFw0wNDAzMDUxNzM5MjFaFw0wOTAzMDQxNzM5MjFaMIGvMQswCQYDVQQGEwJVUzERMA8GA1UECBMIVmlyZ2luaWExEDAOBgNVBAcTB0hhbXB0b24xHjAcBgNVBAoTFU9hayBJbnN1cmFuY2UgQ29tcGFueTERMA8GA1UECxMIU2VjdXJpdHkxHTAbBgNVBAMTFHhtbC5vYWtpbnN1cmFuY2UuY29tMSkwJwYJKoZIhvcNAQkBFhphZG1pbkB4bWwub2FraW5zdXJhbmNlLmNvbTCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEA5dE79ncBrIGJeJi1apRpXS3VKf2t23M9BAG30qFh9CNgZYszLVq+vryfDvWtox6l3K28Cy+0leu8TjTrQFLZrY6VdGeWaeIx8ynqZzjtpiOBXGP1bnMyHSPyKGXL3EAhgFDalLa2q0st0isIWb5wsOM/Wkg8fgVBDSKYW0c2+xsCAwEAAaOCAUYwggFCMAkGA1UdEwQCMAAwHQYDVR0OBBYEFHnoewRT6uPpmKYt3Nop39e20NowMIHzBgNVHSMEgeswgeiAFEqcuxYoPcsmqFU2yf9w67vzPHSRoYHMpIHJMIHGMQswCQYDVQQGEwJVUzEWMBQGA1UECBMNTmV3IEhhbXBzaGlyZTETMBEGA1UEBxMKTWFuY2hlc3RlcjEeMBwGA1UEChMVT2FrIEluc3VyYW5jZSBDb21wYW55MR8wHQYDVQQLExZJbmZvcm1hdGlvbiBUZWNobm9sb2d5MSIwIAYDVQQDExlPYWsgQ2VydGlmaWNhdGUgQXV0aG9yaXR5MSUwIwYJKoZIhvcNAQkBFhZhZG1pbkBvYWtpbnN1cmFuY2UuY29tggEAMAsGA1UdDwQEAwIE8DATBgNVHSUEDDAKBggrBgEFBQcDATANBgkqhkiG9w0BAQQFAAOBgQAgHrRx5bKSIJcsxRj5bMouYn45inFFI1zz05j/XfFp/97aieJxwCmWrAQ2fBe2DyVW64xuuAuDg/oOyarZdIPUsSQHsu6vST3ud6i/DaH/HbWZDUL3LIjouThTlvNeC5z1EFiBX2G73OMDiGtvtn0Aw23h1X794zgAH12unuWYWQ==</ds:X509Certificate></ds:X509Data></ds:KeyInfo></SubjectConfirmation></Subject></AuthenticationStatement></Assertion>";
 			XmlDocument doc = new XmlDocument();
 			// Whitespace is preserved so the signed bytes stay exactly as loaded; dropping it can
@@ -249,7 +251,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 			System.Console.WriteLine(assertion.OuterXml);
 			SAML1Token saml2 = new SAML1Token(assertion);
 			Assert.IsTrue(saml2 != null);
-			saml2.VerifyToken();
+			StringAssert.Contains("has expired", Assert.Throws<SecurityFault>(saml2.VerifyToken).Message);
 			// Besides the token checks, the signature on the original element is verified; the
 			// second argument is passed as true for this sample.
 			saml2.VerifySignedTokenXml(assertion, true);
@@ -257,6 +259,83 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 			doc = new XmlDocument();
 			assertion = saml2.GetXml(doc);
 			System.Console.WriteLine(assertion.OuterXml);
+		}
+
+		static SAML1Token NewSamlToken()
+		{
+			SAML1Token saml = new SAML1Token();
+			saml.Principal = new GenericPrincipal(new SAML1Identity("alice@mail.example", "urn:q",
+				SAML1TokenNames.NameIdentifierFormatURIs.EmailAddress11, true,
+				SAML1TokenNames.AuthenticationMethodURIs.Password, new DateTime(2026, 12, 13, 10, 0, 0, DateTimeKind.Utc)), null);
+			return saml;
+		}
+
+		[Test]
+		public void TestHolderOfKeyReload()
+		{
+			SAML1Token saml = NewSamlToken();
+			saml.ConfirmationMethod = SAML1TokenNames.SubjectConfirmationURIs.HolderOfKey;
+			saml.ConfirmationKey = new KeyInfo();
+			saml.ConfirmationKey.AddClause(new KeyInfoName("alice-key"));
+			XmlElement element = saml.GetXml(new XmlDocument());
+
+			SAML1Token saml2 = new SAML1Token(element);
+			saml2.VerifyToken();
+			Assert.AreEqual(saml.ConfirmationKey.GetXml().OuterXml, saml2.ConfirmationKey.GetXml().OuterXml);
+
+			// Without its ds:KeyInfo a holder-of-key assertion holds no key
+			XmlNode keyInfo = element.GetElementsByTagName("KeyInfo", "http://www.w3.org/2000/09/xmldsig#")[0];
+			keyInfo.ParentNode.RemoveChild(keyInfo);
+			SecurityFault fault = Assert.Throws<SecurityFault>(new SAML1Token(element).VerifyToken);
+			Assert.AreEqual(SecurityFault.InvalidSecurityTokenCode, fault.Code);
+		}
+
+		[Test]
+		public void TestNameQualifierAndAuthenticationInstantSurviveReload()
+		{
+			SAML1Token saml = NewSamlToken();
+			XmlElement element = saml.GetXml(new XmlDocument());
+
+			SAML1Token saml2 = new SAML1Token();
+			saml2.CopyToken(new SAML1Token(element));
+			string xml2 = saml2.GetXml(new XmlDocument()).OuterXml;
+			StringAssert.Contains("NameQualifier=\"urn:q\"", xml2);
+			StringAssert.Contains("AuthenticationInstant=\"2026-12-13T10:00:00Z\"", xml2);
+			Assert.IsTrue(saml.Equals(saml2));
+		}
+
+		[Test]
+		public void TestVerifySignedTokenXmlRefusesUnsigned()
+		{
+			SAML1Token saml = NewSamlToken();
+			XmlElement element = saml.GetXml(new XmlDocument());
+			saml.VerifySignedTokenXml(element, false);
+			SecurityFault fault = Assert.Throws<SecurityFault>(() => saml.VerifySignedTokenXml(element, true));
+			Assert.AreEqual(SecurityFault.FailedCheckCode, fault.Code);
+		}
+
+		[Test]
+		public void TestLoadXmlRefusesOtherElements()
+		{
+			XmlDocument doc = new XmlDocument();
+			Assert.Throws<SecurityFault>(() => new SAML1Token(doc.CreateElement("saml", "Statement", SAML1TokenNames.NamespaceURI)));
+			XmlElement element = NewSamlToken().GetXml(doc);
+			element.SetAttribute("MajorVersion", "2");
+			Assert.Throws<SecurityFault>(() => new SAML1Token(element));
+		}
+
+		[Test]
+		public void TestRequiresRenewal()
+		{
+			SAML1Token saml = NewSamlToken();
+			Assert.IsFalse(saml.RequiresRenewal);
+
+			// Expires now lies within the 60 second RenewalWindow, then outside a 10 second one
+			saml.ExpirationWindow = TimeSpan.FromSeconds(30);
+			saml.RenewLifetime();
+			Assert.IsTrue(saml.RequiresRenewal);
+			saml.RenewalWindow = TimeSpan.FromSeconds(10);
+			Assert.IsFalse(saml.RequiresRenewal);
 		}
 
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Security.Principal;
 using System.Xml;
 using Minerex.SOLBERIX.Obverix.WebServices.Security;
+using MSHTML;
 
 namespace Security.Example
 {
@@ -13,6 +14,7 @@ namespace Security.Example
 		static void Main()
 		{
 			IssueAndReadAssertion();
+			FireElementEvents();
 		}
 
 		static void IssueAndReadAssertion()
@@ -39,6 +41,21 @@ namespace Security.Example
 			Console.WriteLine("distinguished name: " + name.DistinguishedName);
 			Console.WriteLine("o={0} | ou={1} | uid={2} | userPassword={3}",
 				name.Organization, name.OrganizationalUnit, name.UserID, name.UserPassword);
+		}
+
+		static void FireElementEvents()
+		{
+			Console.WriteLine("== HTML element events ==");
+			HTMLElement element = new HTMLElement();
+			HTMLElementEvents_EventProvider provider = new HTMLElementEvents_EventProvider(element);
+			HTMLElementEvents_SinkHelper sink = provider.Advise();
+			sink.m_onclickDelegate = () => { Console.WriteLine("click handler called"); return true; };
+			sink.m_onmouseoverDelegate = () => Console.WriteLine("mouse-over handler called");
+			foreach (string eventName in new string[] { "onclick", "onmouseover", "ondrop", "onkeyup" })
+				Console.WriteLine(eventName + " gives " + (element.Fire(eventName) ?? "nothing"));
+
+			provider.Unadvise(sink);
+			Console.WriteLine("after unadvising, onclick gives " + (element.Fire("onclick") ?? "nothing"));
 		}
 	}
 }

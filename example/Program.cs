@@ -1,6 +1,7 @@
 using System;
 using System.Security.Principal;
 using System.Xml;
+using Infragistics.Documents.Excel;
 using Minerex.SOLBERIX.Obverix.WebServices.Security;
 using MSHTML;
 
@@ -15,6 +16,7 @@ namespace Security.Example
 		{
 			IssueAndReadAssertion();
 			FireElementEvents();
+			LookUpFontFamilies();
 		}
 
 		static void IssueAndReadAssertion()
@@ -56,6 +58,13 @@ namespace Security.Example
 
 			provider.Unadvise(sink);
 			Console.WriteLine("after unadvising, onclick gives " + (element.Fire("onclick") ?? "nothing"));
+		}
+
+		static void LookUpFontFamilies()
+		{
+			Console.WriteLine("== Font families ==");
+			foreach (string fontName in new string[] { "Calibri", "Times New Roman", "Courier New", System.Drawing.FontFamily.GenericMonospace.Name, "No Such Font" })
+				Console.WriteLine(fontName + ": " + Utilities.GetFontFamilyInternal(fontName));
 		}
 	}
 }

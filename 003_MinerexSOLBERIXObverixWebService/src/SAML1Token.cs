@@ -458,6 +458,44 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 			XmlElement sig = (XmlElement) element.SelectSingleNode("ds:Signature", nsmgr);
 			if (sig == null  &&  throwIfNoSignature)
 				throw new SecurityFault("The signature or decryption was invalid", SecurityFault.FailedCheckCode);
+
+			if (sig != null)
+			{
+				SignedXml signedXml = new AssertionSignedXml(element);
+				bool valid;
+				try
+				{
+					signedXml.LoadXml(sig);
+					valid = signedXml.CheckSignature();
+				}
+				catch (CryptographicException)
+				{
+					valid = false;
+				}
+				if (!valid)
+					throw new SecurityFault("The signature or decryption was invalid", SecurityFault.FailedCheckCode);
+			}
+		}
+
+		/// <summary>
+		/// Resolves a signature's reference to the assertion by its AssertionID, which SAML 1.x
+		/// signatures refer to.
+		/// </summary>
+		internal class AssertionSignedXml : SignedXml
+		{
+			readonly XmlElement _assertion;
+
+			public AssertionSignedXml(XmlElement assertion) : base(assertion)
+			{
+				_assertion = assertion;
+			}
+
+			public override XmlElement GetIdElement(XmlDocument document, string idValue)
+			{
+				if (_assertion.GetAttribute("AssertionID") == idValue)
+					return _assertion;
+				return base.GetIdElement(document, idValue);
+			}
 		}
 
 

@@ -648,6 +648,8 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 
 			if (authType != "" && iat != DateTime.MinValue)
 			{
+				if (this.Principal == null)
+					throw new SecurityFault( "An invalid security token was provided", SecurityFault.InvalidSecurityTokenCode );
 				SAML1Identity samlIdentity = (SAML1Identity) this.Principal.Identity;
 				samlIdentity.SetAuthenticated(iat, authType);
 			}

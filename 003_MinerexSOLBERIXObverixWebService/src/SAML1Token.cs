@@ -521,9 +521,9 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 			this.Principal = null;
 			_sourceXML = element;
 
-			DateTime expiration		= DateTime.MinValue;
-			DateTime expirationMax  = DateTime.MaxValue;
-			DateTime iat			= DateTime.MinValue;
+			DateTime notBefore		= DateTime.MinValue;
+			DateTime notOnOrAfter	= DateTime.MaxValue;
+			DateTime authInstant	= DateTime.MinValue;
 			string authType			= "";
 
 			XmlAttribute att = null;
@@ -562,7 +562,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 						{
 							string not = att.Value;
 							if (not != null  &&  not.Length > 0)
-								expirationMax = Convert.ToDateTime(not, CultureInfo.InvariantCulture);
+								notOnOrAfter = Convert.ToDateTime(not, CultureInfo.InvariantCulture);
 						}
 
 
@@ -571,7 +571,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 						{
 							string nb = att.Value;
 							if (nb != null  &&  nb.Length > 0)
-								expiration = Convert.ToDateTime(nb, CultureInfo.InvariantCulture);
+								notBefore = Convert.ToDateTime(nb, CultureInfo.InvariantCulture);
 						}
 
 						foreach (XmlElement el in node.SelectNodes("descendant::*") )
@@ -593,7 +593,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 						{
 							string at = att.Value;
 							if (at != null  &&  at.Length > 0)
-								iat = Convert.ToDateTime(at, CultureInfo.InvariantCulture);
+								authInstant = Convert.ToDateTime(at, CultureInfo.InvariantCulture);
 						}
 
 						att = node.Attributes["AuthenticationMethod"];
@@ -643,15 +643,15 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 			} // foreach
 
 
-			if (expiration != DateTime.MinValue  ||  expirationMax != DateTime.MaxValue)
-				_lifeTime = new LifeTime(expiration, expirationMax);
+			if (notBefore != DateTime.MinValue  ||  notOnOrAfter != DateTime.MaxValue)
+				_lifeTime = new LifeTime(notBefore, notOnOrAfter);
 
-			if (authType != "" && iat != DateTime.MinValue)
+			if (authType != "" && authInstant != DateTime.MinValue)
 			{
 				if (this.Principal == null)
 					throw new SecurityFault( "An invalid security token was provided", SecurityFault.InvalidSecurityTokenCode );
 				SAML1Identity samlIdentity = (SAML1Identity) this.Principal.Identity;
-				samlIdentity.SetAuthenticated(iat, authType);
+				samlIdentity.SetAuthenticated(authInstant, authType);
 			}
 
 		}

@@ -337,10 +337,10 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
 				samlAssertion.Attributes.Append(attr);
 			}
 
-			if (_issuer != null  &&  _issuer.ToString().Length > 0)
+			if (_issuer != null  &&  _issuer.Length > 0)
 			{
 				attr = document.CreateAttribute("Issuer");
-				attr.InnerText = _issuer.ToString();
+				attr.InnerText = _issuer;
 				samlAssertion.Attributes.Append(attr);
 			}
 

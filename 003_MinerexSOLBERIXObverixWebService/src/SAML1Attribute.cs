@@ -83,9 +83,9 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
             elem.Attributes.Append(att);
 
             // Create and insert 'saml:AttributeValue' element
-            XmlElement validator = document.CreateElement("saml", "AttributeValue", "urn:oasis:names:tc:SAML:1.0:assertion");
-            validator.InnerText = Value;
-            elem.AppendChild(validator);
+            XmlElement valueElem = document.CreateElement("saml", "AttributeValue", "urn:oasis:names:tc:SAML:1.0:assertion");
+            valueElem.InnerText = Value;
+            elem.AppendChild(valueElem);
 
             return elem;
         }

@@ -28,9 +28,9 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
         private DateTime _authInstant = DateTime.Now;
 
         /// <summary>
-        /// Create an Identity object from constituent validators
+        /// Create an Identity object from constituent parts
         /// </summary>
-        /// <param name="nameId">SAML validator of the identity</param>
+        /// <param name="nameId">Name of the identity</param>
         /// <param name="nameFormat">Format of the name</param>
         public SAML1Identity(string nameId, string nameFormat)
         {
@@ -44,7 +44,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
         }
 
         /// <summary>
-        /// Create an Identity object from constituent validators
+        /// Create an Identity object from constituent parts
         /// </summary>
         /// <param name="nameId">Name of the identity</param>
         /// <param name="nameQualifier">Qualifier for the name (context namespace)</param>
@@ -60,7 +60,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
         }
 
         /// <summary>
-        /// Create an Identity object from constituent validators
+        /// Create an Identity object from constituent parts
         /// </summary>
         /// <param name="nameId">Name of the identity</param>
         /// <param name="nameFormat">Format of the name</param>
@@ -80,7 +80,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
         }
 
         /// <summary>
-        /// Create an Identity object from constituent validators
+        /// Create an Identity object from constituent parts
         /// </summary>
         /// <param name="nameId">Name of the identity</param>
         /// <param name="nameQualifier">Qualifier for the name (context namespace)</param>
@@ -120,7 +120,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
             }
             else if (id.GetType() == typeof(WindowsIdentity))
             {
-                // This is a valid windows idenity, set the nameFormat accordingly.
+                // This is a valid windows identity, set the nameFormat accordingly.
                 _nameFormat = @"urn:oasis:names:tc:SAML:1.1:nameid-format:WindowsDomainQualifiedName";
             }
             else
@@ -294,7 +294,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security
             // "", so no Format attribute is written.
             if (samlMinorVer == "0")
             {
-                // Asked to generate validator v1.0, NameFmt may need changes
+                // Asked to generate SAML v1.0, nameFmt may need changes
                 if (_nameFormat == "urn:oasis:names:tc:SAML:1.1:nameid-format:unspecified")
                     nameFmt = "";
                 else if (_nameFormat == "urn:oasis:names:tc:SAML:1.1:nameid-format:emailAddress")

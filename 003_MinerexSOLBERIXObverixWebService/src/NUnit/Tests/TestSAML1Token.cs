@@ -207,7 +207,7 @@ namespace Minerex.SOLBERIX.Obverix.WebServices.Security.NUnit.Tests
 			Assert.IsTrue(saml2 != null);
 			Assert.AreEqual("abc123", saml2.ConfirmationData);
 
-			// regenerate the xml and verfiy all are still in good order
+			// regenerate the xml and verify all are still in good order
 			assertion = saml2.GetXml(doc);
 			System.Console.WriteLine(assertion.OuterXml);
 			SAML1Token saml3 = new SAML1Token(assertion);

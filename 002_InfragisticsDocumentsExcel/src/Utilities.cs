@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
 using Infragistics.Documents.Excel.Serialization.Excel2007;
-using Infragistics.Documents.Excel.Serialization;
-using ExcelUtilities = Infragistics.Documents.Excel.Utilities;
 
 
 namespace Infragistics.Documents.Excel
